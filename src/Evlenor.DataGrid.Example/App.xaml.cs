@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Evlenor.DataGrid.Example
+{
+	public partial class App : Application
+	{
+	}
+}
