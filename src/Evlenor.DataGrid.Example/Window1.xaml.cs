@@ -186,12 +186,16 @@ namespace Evlenor.DataGrid.Example
 			var template = new DataTemplate();
 			var grid = new FrameworkElementFactory(typeof(Grid));
 			grid.Name = "address";
-			var columnDefine1 = new FrameworkElementFactory(typeof(ColumnDefinition));
-			var columnDefine2 = new FrameworkElementFactory(typeof(ColumnDefinition));
-			columnDefine1.SetValue(ColumnDefinition.WidthProperty, new GridLength(5, GridUnitType.Star));
-			columnDefine2.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Star));
-			grid.AppendChild(columnDefine1);
-			grid.AppendChild(columnDefine2);
+			//ColumnDefinition不是UI元素，不能作为Grid的子元素，加载时加入ColumnDefinitions
+			grid.AddHandler(LoadedEvent, new RoutedEventHandler((sender, e) =>
+			{
+				var columnDefinitions = ((Grid)sender).ColumnDefinitions;
+				if (columnDefinitions.Count == 0)
+				{
+					columnDefinitions.Add(new ColumnDefinition { Width = new GridLength(5, GridUnitType.Star) });
+					columnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+				}
+			}));
 
 			var textBox = new FrameworkElementFactory(typeof(TextBox));
 			Binding binding1 = new Binding("Address");
