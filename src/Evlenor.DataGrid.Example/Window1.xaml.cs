@@ -206,7 +206,7 @@ namespace Evlenor.DataGrid.Example
 			button.SetValue(ContentProperty, "Cls");
 			button.SetValue(Grid.ColumnProperty, 1);
 			button.SetValue(TemplateProperty, FindResource("ButtonStyle"));
-			button.AddHandler(System.Windows.Controls.Primitives.ButtonBase.ClickEvent, new RoutedEventHandler(Button_Click_1));
+			button.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(Button_Click_1));
 
 
 			grid.AppendChild(textBox);
